@@ -107,9 +107,7 @@ public class GameController : MonoBehaviour {
         {
             if (newColor)
             {
-                // Random.value lies in [0,1], so a value of exactly 1 would give index 4, past the
-                // end of colorArray.
-                sequence.Add((int)Mathf.Floor((Random.value * 4)));
+                sequence.Add(Random.Range(0, 4));
                 seqCount++;
                 newColor = false;
             }
