@@ -171,7 +171,8 @@ public class GameController : MonoBehaviour {
     {
         if (playSeq)
         {
-            // With delay2 at 14, each color is held for 15 physics steps before the next is shown.
+            // With delay2 at 14, each color is held for 14 physics steps, then the board rests on
+            // default for 2 before the next is shown.
             if (timer2 > delay2)
             {
                 timer2 = 0;
@@ -200,6 +201,10 @@ public class GameController : MonoBehaviour {
             else
             {
                 timer2++;
+
+                // The rest between colors lets a color repeated in a row show as two flashes.
+                if (timer2 == delay2)
+                    changeToDefault();
             }
         }
     }

@@ -12,12 +12,9 @@ public class JobTests
         return Application.loadedLevelName;
     }
 
-    // The colours of the last round played back, each held for 16 physics steps.
-    static string Shown(string drawn, int round)
-    {
-        string played = drawn.TrimEnd('.');
-        return string.Concat(played.Substring(played.Length - 16 * round).Where((letter, step) => step % 16 == 0));
-    }
+    // The colours the board played back after its pause, one flash each.
+    static string Shown(string drawn) =>
+        string.Concat(drawn.TrimEnd('.').Split("..........").Last().Split('.').Where(run => run != "").Select(run => run[0]));
 
     static Vector3 Pixel(char colour) => new Vector3("RY".Contains(colour) ? 30 : 70, "RG".Contains(colour) ? 70 : 30, 0);
 
@@ -60,15 +57,18 @@ public class JobTests
         string drawn = Host.Play(board, new Vector3(5, 5, 0));
         Assert.False(game.text.enabled);
 
-        foreach (char colour in Shown(drawn, 1)) drawn = Host.Play(board, Pixel(colour));
-        Assert.Equal("Score: 1", game.score.text);
+        // Rounds go on until one repeats a colour in a row, which must show as two flashes.
+        string round = "";
+        for (int rounds = 1; !"RGYB".Any(colour => round.Contains($"{colour}{colour}")); rounds++)
+        {
+            round = Shown(drawn);
+            Assert.Equal(rounds, round.Length);
+            Assert.Matches("^\\.+$", Host.Play(board, new Vector3(95, 95, 0)));
+            foreach (char colour in round) drawn = Host.Play(board, Pixel(colour));
+            Assert.Equal("Score: " + rounds, game.score.text);
+        }
 
-        string round = Shown(drawn, 2);
-        Assert.Matches("^\\.+$", Host.Play(board, new Vector3(95, 95, 0)));
-        foreach (char colour in round) drawn = Host.Play(board, Pixel(colour));
-        Assert.Equal("Score: 2", game.score.text);
-
-        Host.Play(board, Pixel("RGYB".First(colour => colour != Shown(drawn, 3)[0])));
+        Host.Play(board, Pixel("RGYB".First(colour => colour != round[0])));
         Assert.Equal("Lose", Application.loadedLevelName);
     }
 }
