@@ -193,8 +193,7 @@ public class GameController : MonoBehaviour {
 
                 else
                 {
-                    int val = sequence[tempSeqCount];
-                    skin.sprite = colorArray[val];
+                    skin.sprite = colorArray[sequence[tempSeqCount]];
                 }
             }
 
